@@ -161,6 +161,12 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.Properties {
             }
         }
         
+        public static string btnAbout {
+            get {
+                return ResourceManager.GetString("btnAbout", resourceCulture);
+            }
+        }
+        
         public static string btnActivateonline {
             get {
                 return ResourceManager.GetString("btnActivateonline", resourceCulture);

@@ -88,7 +88,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.Views
                 Dispatcher.CurrentDispatcher.InvokeAsync(CloseWindow);
         }
 
-        void OnProxyAuthenticationRequired(object sender, ParameterEventArgs<CommandFunc> e)
+        internal static void OnProxyAuthenticationRequired(object sender, ParameterEventArgs<CommandFunc> e)
         {
             var proxyAuth = new ProxyAuthentication();
             proxyAuth.WindowStartupLocation = WindowStartupLocation.CenterScreen;
