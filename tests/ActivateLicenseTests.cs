@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.IO;
-using System.Linq;
 using Ixdalin.Dcnm.UserInterfaces.DcnmActivation.Properties;
 using Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel;
 using Xunit;
