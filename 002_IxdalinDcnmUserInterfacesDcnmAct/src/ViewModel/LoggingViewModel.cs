@@ -28,8 +28,9 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
             }
 
             // Formatting uses the invariant culture, so numbers and dates in the arguments look
-            // the same on every machine.
-            var finalMessage = string.Format(CultureInfo.InvariantCulture, message, args);
+            // the same on every machine. A message without arguments is logged as it is, so braces
+            // in its text are kept.
+            var finalMessage = args.Length == 0 ? message : string.Format(CultureInfo.InvariantCulture, message, args);
             LoggerMessages.Add(finalMessage);
             NotifyPropertyChanged(vm => vm.LoggerMessages);
         }

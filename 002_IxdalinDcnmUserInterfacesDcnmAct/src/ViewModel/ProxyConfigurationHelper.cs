@@ -110,10 +110,12 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
 
         public void OpenProxySettingDialog()
         {
-            Process process = new Process();
-            // Opens the Internet Options control panel on its Connections tab.
-            process.StartInfo = new ProcessStartInfo("control.exe", "Inetcpl.cpl,Connections,4 ");
-            process.Start();
+            using (Process process = new Process())
+            {
+                // Opens the Internet Options control panel on its Connections tab.
+                process.StartInfo = new ProcessStartInfo("control.exe", "Inetcpl.cpl,Connections,4 ");
+                process.Start();
+            }
         }
 
         #endregion
