@@ -89,12 +89,12 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.Model
                 }
 
                 // read and write access for all local users
-                FileSecurity directorySecurity = File.GetAccessControl(logFileName);
+                FileSecurity fileSecurity = File.GetAccessControl(logFileName);
                 // Grants all local users read and write rights, so the log stays writable whoever
                 // runs the tool.
-                directorySecurity.AddAccessRule(new FileSystemAccessRule(usersSid,
+                fileSecurity.AddAccessRule(new FileSystemAccessRule(usersSid,
                     FileSystemRights.Read | FileSystemRights.Write | FileSystemRights.Synchronize, AccessControlType.Allow));
-                File.SetAccessControl(logFileName, directorySecurity);
+                File.SetAccessControl(logFileName, fileSecurity);
             }
             catch (Exception)
             {

@@ -128,11 +128,11 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.Views
                 {
                     // Service fulfillment id found, process all available fulfillments
                     returnIds.Clear();
-                    foreach (var innerInstallmentEntry in _viewModel.Fulfillments)
+                    foreach (var innerFulfillmentEntry in _viewModel.Fulfillments)
                     {
-                        if (!string.IsNullOrEmpty(innerInstallmentEntry.ProductId))
+                        if (!string.IsNullOrEmpty(innerFulfillmentEntry.ProductId))
                         {
-                            returnIds.Add(innerInstallmentEntry.FulfillmentId);
+                            returnIds.Add(innerFulfillmentEntry.FulfillmentId);
                         }
                     }
                     // Later return entries are ignored once the full list has been built.
