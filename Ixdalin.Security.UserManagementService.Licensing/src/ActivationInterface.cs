@@ -93,8 +93,7 @@ namespace Ixdalin.Security.UserManagementService.Licensing
         /// <param name="responseXmlFileName">the xml file to be processed.</param>
         public virtual bool ProcessResponse(string responseXmlFileName)
         {
-            bool result = ((ActivationUtil)m_impl).ProcessResponse(responseXmlFileName);
-            return result;
+            return ((ActivationUtil)m_impl).ProcessResponse(responseXmlFileName);
         }
 
         protected virtual void Dispose(bool disposing)

@@ -151,7 +151,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.Model
                 var httpResponse = await _httpClient.PostAsJsonAsync(LogOffURI, "");
                 if (IsRequestSuccessful(httpResponse))
                 {
-                    var responseData = await httpResponse.Content.ReadAsAsync<bool>();
+                    await httpResponse.Content.ReadAsAsync<bool>();
                 }
             }
             catch (Exception ex)

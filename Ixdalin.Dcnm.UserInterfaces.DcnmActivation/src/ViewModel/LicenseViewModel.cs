@@ -709,14 +709,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
          // Passing a request file name makes this an offline activation that writes the request to
          // that file; ActivateOnline passes null to the same call. ActivationListIds is whatever
          // SetActivationIds last set.
-         var result = _activationAdapter.DoActivation(ActivationListIds, customAttributes, offlineRequestXmlFileName);
-
-         if (result.getSuccess() == false)
-         {
-            return false;
-         }
-
-         return true;
+         return _activationAdapter.DoActivation(ActivationListIds, customAttributes, offlineRequestXmlFileName).getSuccess();
       }
 
       /// <summary>
@@ -940,14 +933,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
          {
             throw new ArgumentNullException(nameof(responseXmlFileName), Resources.LicenseViewModel_ProcessResponse_responseXmlFileName_cannot_be_null_or_empty);
          }
-         var result = _activationAdapter.ProcessResponse(responseXmlFileName);
-
-
-         if (result == false)
-         {
-            return false;
-         }
-         return true;
+         return _activationAdapter.ProcessResponse(responseXmlFileName);
       }
 
       /// <summary>
@@ -1156,7 +1142,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
 
             // Standard output is read to the end before WaitForExit so the child process cannot
             // block on a full output pipe.
-            string outputString = proc.StandardOutput.ReadToEnd();
+            proc.StandardOutput.ReadToEnd();
 
             proc.WaitForExit(); //lmreread gets finished.
             proc.Close();

@@ -41,7 +41,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.Views
                 // NoticeFileAvailable false.
                 if (File.Exists(fileNamePathLocation))
                 {
-                    return Path.Combine(directoryname, Properties.Resources.About_TextBlock_LicenseNoticeLink);
+                    return fileNamePathLocation;
                 }
                 return string.Empty;
             }
