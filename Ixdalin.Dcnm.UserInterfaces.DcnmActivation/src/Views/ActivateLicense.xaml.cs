@@ -115,14 +115,13 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.Views
 
         void OnActivateLicenseClick(object sender, RoutedEventArgs e)
         {
-            // The login is trimmed on both fields, so leading or trailing spaces in a password are
-            // never sent.
+            // The user name is trimmed; the password is sent as it was typed.
             if (LstActivationIdList.HasItems && LstActivationIdList.Items.Count > 0)
             {
                 var logOn = new LogOn
                 {
                     UserName = textUserName.Text.Trim(),
-                    Password = textPassword.Password.Trim()
+                    Password = textPassword.Password
                 };
                 _viewModel.ActivateOnlineCommand.Execute(logOn);
             }

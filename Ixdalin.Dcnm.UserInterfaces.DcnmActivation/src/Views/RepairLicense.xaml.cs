@@ -92,7 +92,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.Views
             var logOn = new LogOn
             {
                 UserName = textUserName.Text.Trim(),
-                Password = textPassword.Password.Trim()
+                Password = textPassword.Password
             };
 
             _viewModel.RepairLicenseOnlineCommand.Execute(logOn);

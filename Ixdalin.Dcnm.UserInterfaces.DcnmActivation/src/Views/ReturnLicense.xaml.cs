@@ -145,11 +145,11 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.Views
 
         private void OnReturnFulfillmentsClick(object sender, RoutedEventArgs e)
         {
-            // Both fields are trimmed, so leading or trailing spaces in the password are not sent.
+            // The user name is trimmed; the password is sent as it was typed.
             LogOn loginInformation = new LogOn()
             {
                 UserName = textUserName.Text.Trim(),
-                Password = textPassword.Password.Trim()
+                Password = textPassword.Password
             };
             // Here the order differs from the offline command: log-on details first, then the ids.
             _viewModel.ReturnLicenseOnlineCommand.Execute(new object[] { loginInformation, GetReturnFulfillmentIds() });
