@@ -74,27 +74,26 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.Model
             bool bResult = true;
             try
             {
-                string logFileName = _logfile;
                 SecurityIdentifier usersSid =
                     new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
 
                 // Check if file exists with its full path    
-                if (!File.Exists(logFileName))
+                if (!File.Exists(_logfile))
                 {
                     // Creates the folder chain first, because File.Create fails when the directory
                     // is missing.
-                    Directory.CreateDirectory(Path.GetDirectoryName(logFileName));
-                    FileStream fs = File.Create(logFileName);
+                    Directory.CreateDirectory(Path.GetDirectoryName(_logfile));
+                    FileStream fs = File.Create(_logfile);
                     fs.Close();
                 }
 
                 // read and write access for all local users
-                FileSecurity fileSecurity = File.GetAccessControl(logFileName);
+                FileSecurity fileSecurity = File.GetAccessControl(_logfile);
                 // Grants all local users read and write rights, so the log stays writable whoever
                 // runs the tool.
                 fileSecurity.AddAccessRule(new FileSystemAccessRule(usersSid,
                     FileSystemRights.Read | FileSystemRights.Write | FileSystemRights.Synchronize, AccessControlType.Allow));
-                File.SetAccessControl(logFileName, fileSecurity);
+                File.SetAccessControl(_logfile, fileSecurity);
             }
             catch (Exception)
             {

@@ -72,8 +72,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.Model
                 }
                 catch (HttpRequestException e)
                 {
-                    Exception ex = e.InnerException;
-                    WebException we = ex as WebException;
+                    WebException we = e.InnerException as WebException;
                     // Only HTTP protocol errors are turned into a status code. Other transport
                     // failures are rethrown and end as Failed in the outer catch.
                     if (we != null && we.Status == WebExceptionStatus.ProtocolError)

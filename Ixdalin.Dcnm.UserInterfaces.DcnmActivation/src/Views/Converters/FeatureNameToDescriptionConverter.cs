@@ -58,8 +58,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.Views.Converters
                     // Other names drop every hyphen to form the key, e.g. "AB-CD" looks up
                     // "Description_ABCD".
                     var key = "Description_" + name.Replace("-", string.Empty);
-                    var description = Resources.ResourceManager.GetString(key, Resources.Culture) ?? string.Empty;
-                    return description ?? string.Empty;
+                    return Resources.ResourceManager.GetString(key, Resources.Culture) ?? string.Empty;
                 }
             }
             else
