@@ -555,18 +555,18 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
         #region Properties
 
         /// <summary>
-        /// Each name must match one of the Str constants. A name with no matching case gets no
-        /// error, so IsValid would ignore it.
+        /// Each name is one of the Str constants. A name with no matching case gets no error, so
+        /// IsValid would ignore it.
         /// </summary>
         private static readonly string[] ValidatedProperties =
                 {
-                    "LocationName",
-                    "CustomerName",
-                    "Address",
-                    "City",
-                    "Country",
-                    "Email",
-                    "ActivationId"
+                    StrLocationName,
+                    StrCustomerName,
+                    StrAddress,
+                    StrCity,
+                    StrCountry,
+                    StrEmail,
+                    StrActivationId
                 };
 
         /// <summary>
