@@ -331,9 +331,9 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
         {
             // Proxy credentials come from a static property, so every adapter created here shares
             // them.
-            var _restApi = new RestApiAdapter(RestApiAdapter.ProxyCredentials);
+            var restApi = new RestApiAdapter(RestApiAdapter.ProxyCredentials);
 
-            RestApiAdapter.LogOnResult result = await _restApi.LogOn(model);
+            RestApiAdapter.LogOnResult result = await restApi.LogOn(model);
             var isLoginSuccess = result == RestApiAdapter.LogOnResult.Success;
 
             if (isLoginSuccess)
@@ -344,7 +344,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
                     Ids = _activationIdList.ToArray()
                 };
 
-                var hasAccessToLicense = await _restApi.CheckUserAccessForLicense(licenseCheckModel);
+                var hasAccessToLicense = await restApi.CheckUserAccessForLicense(licenseCheckModel);
 
                 if (hasAccessToLicense)
                 {
@@ -365,7 +365,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
                     {
                         LoggingViewModel.Instance.LogMessage(Resources.RequestFileCreated);
 
-                        LicenseResponse licenseResponse = await _restApi.ProcessLicense(requestFilePath);
+                        LicenseResponse licenseResponse = await restApi.ProcessLicense(requestFilePath);
 
                         if (licenseResponse.ResponseData != null && licenseResponse.Status == LicenseStatus.Success)
                         {
@@ -397,7 +397,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
                         }
                         else
                         {
-                            LoggingViewModel.Instance.LogMessage(_restApi.GetMessageFromStatus(licenseResponse.Status), licenseResponse.ResultData ?? string.Empty);
+                            LoggingViewModel.Instance.LogMessage(restApi.GetMessageFromStatus(licenseResponse.Status), licenseResponse.ResultData ?? string.Empty);
                         }
                     }
                     else
@@ -406,7 +406,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
                     }
                 }
 
-                await _restApi.LogOff();
+                await restApi.LogOff();
             }
             else if (result == RestApiAdapter.LogOnResult.ProxyAuthenticationFailed)
             {

@@ -408,7 +408,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
 
       async void RepairLicenseOnline(LogOn model)
       {
-          RestApiAdapter _restApi = new RestApiAdapter(RestApiAdapter.ProxyCredentials);
+          RestApiAdapter restApi = new RestApiAdapter(RestApiAdapter.ProxyCredentials);
           List<string> fulfillmentList = new List<string>();
 
           // If reading the records fails, the message box is shown and the list stays empty, and
@@ -436,7 +436,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
           }
           // Only a proxy authentication failure is handled here; any other failed logon ends the
           // method without a message.
-          RestApiAdapter.LogOnResult result = await _restApi.LogOn(model);
+          RestApiAdapter.LogOnResult result = await restApi.LogOn(model);
           bool isLoginSuccess = (result == RestApiAdapter.LogOnResult.Success); 
 
           if (isLoginSuccess)
@@ -446,7 +446,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
                   CheckType = LicenseCheckType.FulfillmentIds,
                   Ids = fulfillmentList.ToArray()
               };
-              bool hasAccessToLicense = await _restApi.CheckUserAccessForLicense(licenseCheckModel);
+              bool hasAccessToLicense = await restApi.CheckUserAccessForLicense(licenseCheckModel);
               if (hasAccessToLicense)
               {
                   // Path.GetTempFileName creates each file, empty, on disk. Both paths therefore
@@ -463,7 +463,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
                  {
                      LoggingViewModel.Instance.LogMessage(Resources.RequestFileCreated);
 
-                     LicenseResponse licenseResponse = await _restApi.ProcessLicense(requestFilePath);
+                     LicenseResponse licenseResponse = await restApi.ProcessLicense(requestFilePath);
                      if (licenseResponse.ResponseData != null && licenseResponse.Status == LicenseStatus.Success)
                      {
                          if (File.Exists(responseFilePath))
@@ -495,7 +495,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
                      }
                      else
                      {
-                         LoggingViewModel.Instance.LogMessage(_restApi.GetMessageFromStatus(licenseResponse.Status),
+                         LoggingViewModel.Instance.LogMessage(restApi.GetMessageFromStatus(licenseResponse.Status),
                            licenseResponse.ResultData ?? string.Empty);
                      }
                  }
@@ -505,7 +505,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
                  }
              }
               // Logoff follows every successful logon, including when the access check fails.
-              await _restApi.LogOff();
+              await restApi.LogOff();
           }
           else if (result == RestApiAdapter.LogOnResult.ProxyAuthenticationFailed)
           {
@@ -833,8 +833,8 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
 
 
         LogOn model = (LogOn) values[0];
-        RestApiAdapter _restApi = new RestApiAdapter(RestApiAdapter.ProxyCredentials);
-        RestApiAdapter.LogOnResult result = await _restApi.LogOn(model);
+        RestApiAdapter restApi = new RestApiAdapter(RestApiAdapter.ProxyCredentials);
+        RestApiAdapter.LogOnResult result = await restApi.LogOn(model);
         bool isLoginSuccess = (result == RestApiAdapter.LogOnResult.Success);
         if (isLoginSuccess)
         {
@@ -851,7 +851,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
             CheckType = LicenseCheckType.FulfillmentIds,
             Ids = fulfillmentIds.ToArray()
           };
-          bool hasAccessToLicense = await _restApi.CheckUserAccessForLicense(licenseCheckModel);
+          bool hasAccessToLicense = await restApi.CheckUserAccessForLicense(licenseCheckModel);
 
           if (hasAccessToLicense)
           {
@@ -868,7 +868,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
             if (ReturnLicenseStatus && File.Exists(requestFilePath))
             {
               LoggingViewModel.Instance.LogMessage(Resources.RequestFileCreated);
-              LicenseResponse licenseResponse = await _restApi.ProcessLicense(requestFilePath);
+              LicenseResponse licenseResponse = await restApi.ProcessLicense(requestFilePath);
               if (licenseResponse.ResponseData != null && licenseResponse.Status == LicenseStatus.Success)
               {
 
@@ -897,7 +897,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
               }
               else
               {                  
-                  LoggingViewModel.Instance.LogMessage(_restApi.GetMessageFromStatus(licenseResponse.Status),
+                  LoggingViewModel.Instance.LogMessage(restApi.GetMessageFromStatus(licenseResponse.Status),
                     licenseResponse.ResultData ?? string.Empty);
               }
             }
@@ -906,7 +906,7 @@ namespace Ixdalin.Dcnm.UserInterfaces.DcnmActivation.ViewModel
               LoggingViewModel.Instance.LogMessage(Resources.RequestFileError);
             }
           }
-          await _restApi.LogOff();
+          await restApi.LogOff();
         }
         else if (result == RestApiAdapter.LogOnResult.ProxyAuthenticationFailed)
         {
